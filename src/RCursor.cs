@@ -1,0 +1,16 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+[Serializable]
+public class RCursor : MonoBehaviour
+{
+	/// <summary>
+	/// Keeps this object on the HitTester hit point every frame.
+	/// </summary>
+	public void Update()
+	{
+		var hit_test = (GetComponent("HitTester") as HitTester).hit_pos;
+		transform.position = hit_test;
+	}
+}
