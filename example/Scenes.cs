@@ -32,14 +32,14 @@ public static class Scenes
 
 	static void Ramp()
 	{
+		GameObject cursor = new GameObject("Cursor");
+		cursor.AddComponent<HitTester>();
+		cursor.AddComponent<RCursor>();
 		Script<RGlobais>(new GameObject("Globais"));
 		GameObject cam = Objeto("Camera", -16, 14, -30);
 		cam.AddComponent<Camera>();
 		Script<RCamera>(cam);
 		Objeto("Observer", -16, 14, -30);
-		GameObject cursor = new GameObject("Cursor");
-		cursor.AddComponent<RCursor>();
-		cursor.AddComponent<HitTester>();
 		Objeto("Grid", 0, 0, 50);
 		new GameObject("Fade").AddComponent<GUITexture>();
 		new GameObject("Kong").AddComponent<Kong>();
@@ -89,8 +89,8 @@ public static class Scenes
 		cam.AddComponent<Camera>();
 		BCamera bcam = cam.AddComponent<BCamera>();
 		GameObject cursor = new GameObject("Cursor");
-		cursor.AddComponent<BCursor>();
 		cursor.AddComponent<HitTester>();
+		cursor.AddComponent<BCursor>();
 		cursor.AddComponent<LineRenderer>();
 		GameObject bola = Objeto("Bola", 0, 10, 0);
 		bola.AddComponent<Rigidbody>().velocity = new Vector3(1, 0, 0);

@@ -183,3 +183,161 @@ public class LevelEndTests : Jogo
 		Assert.Equal(0, Application.loadedLevel);
 	}
 }
+
+public class HudTests : Jogo
+{
+	[Fact]
+	public void BottomButtonsTooltipsAndBars()
+	{
+		Nivel(0);
+		Assert.True(Drew("Level: 1") && Drew("Score: 0") && Drew("Bodies: 8"));
+		float z = Cam.transform.position.z;
+		Run("mouse 360 30", "down mouse0", "frames 5", "up mouse0", "frames 1");
+		Assert.True(Drew("Zoom in"));
+		Assert.Equal(z + 1.5f, Cam.transform.position.z, 0.05);
+		Run("mouse 430 30", "down mouse0", "frames 15", "up mouse0", "frames 1");
+		Assert.Equal(z - 3, Cam.transform.position.z, 0.05);
+		Run("mouse 40 30", "down mouse0", "frames 1");
+		Assert.True(Drew("botao01b") && Drew("Show bodies"));
+		Assert.Equal(3, Cam.modo_camera);
+		Run("up mouse0", "frames 100");
+		Assert.Equal(1, Cam.modo_camera);
+		Click(690, 30);
+		Run("frames 1");
+		Assert.Equal(0, AudioListener.volume);
+		Assert.True(Drew("botao05c") && Drew("Toggle Sound on/off"));
+		Run("frames 100");
+		Click(690, 30);
+		Assert.Equal(1, AudioListener.volume);
+		Run("frames 100");
+		Click(760, 30);
+		Assert.Equal(0, Time.timeScale);
+		Assert.True(AudioListener.pause);
+		Run("frames 11");
+		Assert.True(Drew("G A M E  P A U S E D"));
+		Click(760, 30);
+		Assert.Equal(1, Time.timeScale);
+		Assert.False(Drew("G A M E  P A U S E D"));
+		Lanca();
+		Run("frames 1");
+		float v = Get<RCorpo>("Corpo1").velo_atual;
+		Assert.True(v > 10 && Drew("Velocity: " + Mathf.Round(v)) && Drew("Bodies: 7"));
+		Assert.Contains(GUI.drawn, t => t.StartsWith("Distance: "));
+	}
+
+	[Fact]
+	public void RestartMapReloadsTheLevelAndReturnTheFirst()
+	{
+		Nivel(1);
+		Lanca();
+		Run("mouse 110 30", "down mouse0", "frames 1", "up mouse0");
+		Assert.Equal(1, Application.loadedLevel);
+		Assert.Equal(8, Globais.chances);
+		Run("frames 1", "down Return", "frames 1", "up Return", "frames 1");
+		Assert.Equal(0, Application.loadedLevel);
+		Assert.Equal(1, Globais.mapa_atual);
+	}
+}
+
+public class CameraTests : Jogo
+{
+	[Fact]
+	public void KeysArrowsWheelMoveAndF1Resets()
+	{
+		Nivel(0);
+		Vector3 p = Cam.transform.position;
+		Run("down W", "frames 10", "up W");
+		Assert.Equal(p.y + 3, Cam.transform.position.y, 0.1);
+		Run("down LeftShift", "down W", "frames 10", "up W", "up LeftShift");
+		Assert.Equal(p.y + 9, Cam.transform.position.y, 0.2);
+		Run("mouse 40 300", "frames 11", "mouse 400 500");
+		Assert.Equal(p.x - 3, Cam.transform.position.x, 0.1);
+		Run("wheel -1", "frames 2");
+		Assert.Equal(p.z + 0.3f, Cam.transform.position.z, 0.05);
+		Run("down F1", "frames 1", "up F1");
+		Assert.Equal(Cam.pos_inicial, Cam.transform.position);
+		Assert.Equal(1, Cam.modo_camera);
+	}
+
+	[Theory]
+	[InlineData(0, 45, 45)]
+	[InlineData(2, 80, 55)]
+	public void MovesStayInsideTheMapBounds(int cena, float max_x, float max_y)
+	{
+		Nivel(cena);
+		Run("down D", "down W", "down LeftShift", "frames 300");
+		Assert.Equal(max_x, Cam.transform.position.x, 0.05);
+		Assert.Equal(max_y, Cam.transform.position.y, 0.05);
+		Run("wheel 500", "frames 2");
+		Assert.Equal(cena == 2 ? -85 : -64, Cam.transform.position.z, 0.05);
+	}
+}
+
+public class SoundTests : Jogo
+{
+	static string Clip(string nome) => Get<AudioSource>(nome).clip.name;
+
+	[Fact]
+	public void SoundScriptsPickAndPlayTheirClips()
+	{
+		Nivel(0);
+		Puxa(300, 320, 2);
+		Assert.Equal("estica01_som", Clip("Som"));
+		Run("up mouse0", "frames 2");
+		Assert.Equal("lanca01_som", Clip("Som"));
+		Assert.True(Get<AudioSource>("Som").isPlaying);
+		Run("send Corpo1 OnCollisionStay Ramp", "frames 1");
+		Assert.Equal("rampa01_som", Clip("Som2"));
+		Run("send Corpo1 OnCollisionEnter Ramp", "frames 1");
+		Assert.Contains(Clip("Som3"), new[] { "bate01_som", "bate02_som", "bate03_som" });
+		Assert.Matches("^ai0[1-6]$", Clip("Corpo1"));
+		Assert.True(Get<AudioSource>("Corpo1").isPlaying);
+		Run("send Corpo1 OnTriggerEnter Alvo", "frames 40");
+		Assert.Equal("rampa01_som", Clip("Som2"));
+		Run("frames 20");
+		Assert.Equal("palmas01_som", Clip("Som2"));
+	}
+}
+
+public class PortalAndCursorTests : Jogo
+{
+	[Fact]
+	public void TrailPuffShrinksFadesAndGoes()
+	{
+		Nivel(0);
+		Puxa(300, 320, 2);
+		Run("up mouse0");
+		GameObject puff = GameObject.Find("Rastro(Clone)");
+		Run("frames 100");
+		Assert.Equal(0.3f, puff.transform.localScale.x, 2);
+		Assert.Equal(0.6f, puff.renderer.material.color.a, 2);
+		Run("frames 101");
+		Assert.False(puff);
+		Assert.Empty(Todos("Rastro(Clone)"));
+	}
+
+	[Fact]
+	public void PageCallbackGivesIdNameAndToken()
+	{
+		Host.Start(0);
+		Run("frames 1", "send Kong OnKongregateAPILoaded 7|ana|tok");
+		Kong kong = Get<Kong>("Kong");
+		Assert.Contains("kongregateUnitySupport.initAPI('Kong', 'OnKongregateAPILoaded')", saida.ToString());
+		Assert.True(kong.isKongregate);
+		Assert.Equal(7, kong.userId);
+		Assert.Equal("ana", kong.username);
+		Assert.Equal("tok", kong.gameAuthToken);
+	}
+
+	[Fact]
+	public void CursorStandsOnTheHitPoint()
+	{
+		Nivel(0);
+		Run("mouse 400 300", "frames 2");
+		Vector3 c = GameObject.Find("Cursor").transform.position;
+		Assert.Equal(Get<HitTester>("Cursor").hit_pos, c);
+		Assert.Equal(50, c.z);
+		Assert.Equal(Cam.transform.position.x, c.x, 3);
+		Assert.Equal(Cam.transform.position.y, c.y, 3);
+	}
+}
