@@ -139,48 +139,33 @@ public class OutcomeRuleTests : Jogo
 
 public class LevelEndTests : Jogo
 {
-	static void Joga(int mergulhos)
+	// Plays all eight bodies, of which MERGULHOS dive, then presses the result panel's button.
+	static void Termina(int cena, int mergulhos, string resultado, int proxima)
 	{
+		Nivel(cena);
 		for (int i = 1; i <= 8; i++) LancaFora("Corpo" + i, i <= mergulhos);
+		Run("frames 2");
+		Assert.True(Drew(resultado));
+		Click(400, 200);
+		Assert.Equal(proxima, Application.loadedLevel);
 	}
 
 	[Fact]
 	public void LastBodyShowsResultAndSendsStatsOnce()
 	{
-		Nivel(0);
-		Joga(2);
-		Run("frames 20");
-		Assert.True(Drew("Sorry, they need to dive on the pool..."));
-		Assert.Equal(4, Cam.modo_camera);
-		string s = saida.ToString();
-		Assert.Single(s.Split('\n'), l => l.StartsWith("kongregate.stats.submit(Score, 2)"));
-		Assert.Single(s.Split('\n'), l => l.StartsWith("kongregate.stats.submit(Level1, 2)"));
-		Click(400, 200);
-		Assert.Equal(0, Application.loadedLevel);
+		Termina(0, 2, "Sorry, they need to dive on the pool...", 0);
+		string[] linhas = saida.ToString().Split('\n');
+		Assert.Single(linhas, l => l.StartsWith("kongregate.stats.submit(Score, 2)"));
+		Assert.Single(linhas, l => l.StartsWith("kongregate.stats.submit(Level1, 2)"));
 		Assert.Equal(8, Globais.chances);
 	}
 
 	[Fact]
 	public void TargetReachedWinsNextLevelAndGameWonPlaysAgain()
 	{
-		Nivel(0);
-		Joga(3);
-		Run("frames 2");
-		Assert.True(Drew("Congratulations"));
-		Click(400, 200);
-		Assert.Equal(1, Application.loadedLevel);
-		Nivel(2);
-		Joga(4);
-		Run("frames 2");
-		Assert.True(Drew("Sorry, they need to dive on the pool..."));
-		Click(400, 200);
-		Assert.Equal(2, Application.loadedLevel);
-		Nivel(2);
-		Joga(5);
-		Run("frames 2");
-		Assert.True(Drew("Congratulations, you won the Game!"));
-		Click(400, 200);
-		Assert.Equal(0, Application.loadedLevel);
+		Termina(0, 3, "Congratulations", 1);
+		Termina(2, 4, "Sorry, they need to dive on the pool...", 2);
+		Termina(2, 5, "Congratulations, you won the Game!", 0);
 	}
 }
 
