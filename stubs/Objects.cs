@@ -141,7 +141,8 @@ namespace UnityEngine
 
 		public void LookAt(Vector3 alvo)
 		{
-			if (alvo - position is Vector3 f && f.magnitude > 0) rotation = Quaternion.LookRotation(f);
+			Vector3 f = alvo - position;
+			if (f.magnitude > 0) rotation = Quaternion.LookRotation(f);
 		}
 	}
 
