@@ -54,8 +54,9 @@ namespace UnityEngine
 			foreach (Component c in Componentes(false)) { c.iniciado = true; Chama(c, "Start"); }
 			if (Time.timeScale > 0)
 			{
-				foreach (Component c in Componentes(true)) Chama(c, "FixedUpdate");
-				foreach (Rigidbody r in Componentes(true).OfType<Rigidbody>().Where(r => !r.isKinematic))
+				List<Component> fisica = Componentes(true);
+				foreach (Component c in fisica) Chama(c, "FixedUpdate");
+				foreach (Rigidbody r in fisica.OfType<Rigidbody>().Where(r => !r.isKinematic))
 					r.transform.position += r.velocity * Time.fixedDeltaTime;
 			}
 			Aponta();
