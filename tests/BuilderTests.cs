@@ -7,7 +7,7 @@ public class BuilderTests : Jogo
 	// The screen pixel over grid point X, Y: the camera stands 40 in front of the grid.
 	static string Sobre(float x, float y) => $"mouse {400 + x * 12.99f} {300 + y * 12.99f}";
 
-	static void Ponto(float x, float y) { Run(Sobre(x, y), "frames 2"); Click(400 + x * 12.99f, 300 + y * 12.99f); }
+	static void Ponto(float x, float y) => Run(Sobre(x, y), "frames 2", "down mouse0", "frames 1", "up mouse0", "frames 1");
 
 	static GameObject Em(string nome, float x, float y, float z) =>
 		Todos(nome).Single(o => Vector3.Distance(o.transform.position, new Vector3(x, y, z)) < 0.01f);
@@ -35,7 +35,7 @@ public class BuilderTests : Jogo
 		LineRenderer linha = Get<LineRenderer>("Cursor");
 		Assert.Equal(new Vector3(0, 0, -0.1f), linha.posicoes[0]);
 		Assert.Equal(new Vector3(6, 4, -0.1f), linha.posicoes[1]);
-		Click(400 + 6 * 12.99f, 300 + 4 * 12.99f);
+		Ponto(6, 4);
 		GameObject b = Em("A1", 6, 4, -0.1f), mb = Em("A1", 6, 4, 20);
 		Assert.Same(mb, b.GetComponent<BAncora>().meu_mirror);
 		BPeca viga = Em("Cube", 3, 2, -0.1f).GetComponent<BPeca>(), espelho = Em("Cube", 3, 2, 20).GetComponent<BPeca>();
