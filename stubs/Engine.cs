@@ -63,14 +63,18 @@ namespace UnityEngine
 			foreach (Component c in Componentes(true)) Chama(c, "Update");
 			GUI.drawn.Clear();
 			foreach (Component c in Componentes(true)) Chama(c, "OnGUI");
-			foreach (Object o in destruir.ToList())
-				if (o is GameObject g) Some(g);
-				else if (o is Component c && c) { c.destruido = true; c.dono.componentes.Remove(c); }
+			foreach (Object o in destruir.ToList()) Tira(o);
 			destruir.Clear();
 			Input.descidos.Clear();
 			Input.subidos.Clear();
 			Input.roda = 0;
 			if (Application.proximo is int n) Carrega(n);
+		}
+
+		internal static void Tira(Object o)
+		{
+			if (o is GameObject g) Some(g);
+			else if (o is Component c && c) { c.destruido = true; c.dono.componentes.Remove(c); }
 		}
 
 		static void Some(GameObject o)

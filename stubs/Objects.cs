@@ -1,6 +1,7 @@
 // Stand-in for the object model of the Unity engine (UnityEngine): objects found by name, their
-// components looked up by type and by name, deferred Destroy and Instantiate. No renderer, no
-// sound output and no collision detection: components hold their data, Engine runs the frames.
+// components looked up by type and by name, deferred Destroy, DestroyImmediate and Instantiate. No
+// renderer, no sound output and no collision detection: components hold their data, Engine runs
+// the frames.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,6 +22,7 @@ namespace UnityEngine
 		public override int GetHashCode() => base.GetHashCode();
 
 		public static void Destroy(Object o) => Engine.destruir.Add(o);
+		public static void DestroyImmediate(Object o) => Engine.Tira(o);
 
 		public static Object Instantiate(GameObject original, Vector3 position, Quaternion rotation)
 		{
@@ -35,6 +37,8 @@ namespace UnityEngine
 	}
 
 	public enum PrimitiveType { Cube }
+
+	public enum Space { World, Self }
 
 	public class GameObject : Object
 	{
@@ -137,7 +141,7 @@ namespace UnityEngine
 
 		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
 		public Vector3 TransformDirection(Vector3 v) => rotation * v;
-		public void Translate(Vector3 v) => position += rotation * v;
+		public void Translate(Vector3 v, Space relativeTo = Space.Self) => position += relativeTo == Space.World ? v : rotation * v;
 
 		public void LookAt(Vector3 alvo)
 		{
