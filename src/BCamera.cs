@@ -127,15 +127,15 @@ public class BCamera : MonoBehaviour
 			// per second at 60 fps gives about 0.17 per frame.
 			forca = transform.TransformDirection(forca);
 			forca *= Time.deltaTime;
-			transform.Translate(forca);
+			transform.Translate(forca, Space.World);
 		}
 	}
 
 	public void OnGUI()
 	{
-		// OnGUI can run several times per frame, and each pass reapplies whatever remains in
-		// forca. Zeroing z first means only a scroll event adds zoom.
-		forca.z = 0f;
+		// OnGUI can run several times per frame, so each pass starts from zero and only a scroll
+		// event adds zoom.
+		forca = Vector3.zero;
 		Event current = Event.current;
 		if (current.type == EventType.ScrollWheel)
 		{
@@ -145,6 +145,6 @@ public class BCamera : MonoBehaviour
 		}
 		forca = transform.TransformDirection(forca);
 		forca *= Time.deltaTime;
-		transform.Translate(forca);
+		transform.Translate(forca, Space.World);
 	}
 }

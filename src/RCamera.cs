@@ -185,7 +185,7 @@ public class RCamera : MonoBehaviour
 			forca = transform.TransformDirection(forca);
 			forca *= Time.deltaTime;		
 
-			transform.Translate(forca);
+			transform.Translate(forca, Space.World);
 		}
 		
 		if(modo_camera==2){
@@ -370,8 +370,8 @@ public class RCamera : MonoBehaviour
 		if(fim_jogo == 1 || tutor == 1 || intro > 0)
 			return;
 		
-		// Only the wheel drives z here; x and y keep whatever Update left in forca.
-		forca.z = 0;
+		// Only the wheel moves the camera here; what Update left in forca is cleared first.
+		forca = Vector3.zero;
 		
 		
 		Event e  = Event.current;
@@ -386,7 +386,7 @@ public class RCamera : MonoBehaviour
 			forca = transform.TransformDirection(forca);
 			forca *= Time.deltaTime;	
 
-			transform.Translate(forca);
+			transform.Translate(forca, Space.World);
 
 	
 		

@@ -142,7 +142,7 @@ public class BuilderTests : Jogo
 		BCamera cam = Get<BCamera>("Camera");
 		Assert.Equal(0, cam.transform.position.y);
 		Run("up W", "down F1", "frames 1", "up F1", "down W", "frames 10", "up W");
-		Assert.Equal(2, cam.transform.position.y, 0.1);
+		Assert.Equal(2, cam.transform.position.y, 3);
 		Run("down LeftShift", "down W", "frames 10", "up W", "up LeftShift", "frames 1");
 		Assert.Equal(354, cam.transform.eulerAngles.x, 0.1);
 		Run("down F1", "frames 1", "up F1", "wheel -2", "frames 2");
@@ -150,6 +150,9 @@ public class BuilderTests : Jogo
 		Run("down F1", "frames 1", "up F1", "frames 1");
 		Assert.Equal(new Vector3(0, 0, -40), cam.transform.position);
 		Assert.Equal(Quaternion.identity, cam.transform.rotation);
+		Run("down LeftShift", "down D", "frames 150", "up D", "up LeftShift", "down D", "frames 10", "up D", "wheel -2", "frames 1");
+		Assert.Equal(0.4f, cam.transform.position.x, 0.05);
+		Assert.Equal(-42, cam.transform.position.z, 0.05);
 		Run("down F2", "frames 1", "up F2", "frames 5");
 		Assert.Equal(GameObject.Find("Bola").transform.position + new Vector3(0, 1, 0), cam.transform.position);
 	}

@@ -232,7 +232,7 @@ public class CameraTests : Jogo
 		Nivel(0);
 		Vector3 p = Cam.transform.position;
 		Run("down W", "frames 10", "up W");
-		Assert.Equal(p.y + 3, Cam.transform.position.y, 0.1);
+		Assert.Equal(p.y + 3, Cam.transform.position.y, 0.01);
 		Run("down LeftShift", "down W", "frames 10", "up W", "up LeftShift");
 		Assert.Equal(p.y + 9, Cam.transform.position.y, 0.2);
 		Run("mouse 40 300", "frames 11", "mouse 400 500");
@@ -242,6 +242,10 @@ public class CameraTests : Jogo
 		Run("down F1", "frames 1", "up F1");
 		Assert.Equal(Cam.pos_inicial, Cam.transform.position);
 		Assert.Equal(1, Cam.modo_camera);
+		Cam.transform.rotation = Quaternion.Euler(0, 90, 0);
+		Run("down D", "frames 10", "up D");
+		Assert.Equal(Cam.pos_inicial.x, Cam.transform.position.x, 0.01);
+		Assert.Equal(Cam.pos_inicial.z - 3, Cam.transform.position.z, 0.01);
 	}
 
 	[Theory]
