@@ -54,16 +54,14 @@ public class BPeca : MonoBehaviour
         // 1.5 / 10 = 0.6.
         peso_calculado = transform.localScale.x * peso_material / 10;
         // The rigidbody check makes this setup run once per simulation start rather than every
-        // frame.
-        if (ligado == 1 && !(bool) rigidbody)
+        // frame; it waits until the linked pieces have their own bodies to hinge to.
+        if (ligado == 1 && !(bool) rigidbody && (!(bool) conecta1 || (bool) conecta1.rigidbody) && (!(bool) conecta2 || (bool) conecta2.rigidbody))
         {
             gameObject.AddComponent(typeof(Rigidbody));
             rigidbody.mass = peso_calculado;
             if ((bool) conecta1)
             {
                 HingeJoint junta1 = (HingeJoint) gameObject.AddComponent("HingeJoint");
-                // If conecta1 has no Rigidbody yet, the hinge is bound to the world instead of
-                // that piece, so update order between linked pieces matters.
                 junta1.connectedBody = conecta1.rigidbody;
                 // Anchors sit at the piece's local ends, x = +0.5 and -0.5 for a unit-long piece;
                 // invertida swaps which end each link uses.
@@ -95,7 +93,6 @@ public class BPeca : MonoBehaviour
             if ((bool) conecta2)
             {
                 HingeJoint junta2 = (HingeJoint) gameObject.AddComponent("HingeJoint");
-                // The same binding rule as conecta1 applies to this link.
                 junta2.connectedBody = conecta2.rigidbody;
                 if (invertida == 0)
                 {
@@ -123,11 +120,10 @@ public class BPeca : MonoBehaviour
         }
         if (ligado == 0)
         {
-            // Destroy only affects the first HingeJoint found on the object, so a piece with two
-            // links may keep one joint.
-            if ((bool) hingeJoint)
+            // Every hinge goes at once, before the Rigidbody that they depend on.
+            while ((bool) hingeJoint)
             {
-                Destroy(hingeJoint);
+                DestroyImmediate(hingeJoint);
             }
             if ((bool) rigidbody)
             {

@@ -89,7 +89,7 @@ public class BuilderTests : Jogo
 	{
 		Viga();
 		Click(50, 25);
-		Run("frames 1");
+		Run("frames 2");
 		Assert.True(Drew("Stop"));
 		BPeca viga = Em("Cube", 3, 2, -0.1f).GetComponent<BPeca>();
 		Vector3 pose = viga.transform.position;
@@ -100,6 +100,9 @@ public class BuilderTests : Jogo
 		Assert.Equal(new Vector3(-0.5f, 0, 0), junta.anchor);
 		Assert.Equal(new Vector3(0, 0, 1), junta.axis);
 		Assert.Equal(50, junta.breakForce);
+		Object.DestroyImmediate(junta);
+		Assert.Same(viga.conecta2.rigidbody, viga.hingeJoint.connectedBody);
+		Assert.Equal(new Vector3(0.5f, 0, 0), viga.hingeJoint.anchor);
 		viga.rigidbody.velocity = new Vector3(0, -5, 0);
 		Run("frames 10");
 		Assert.NotEqual(pose, viga.transform.position);
@@ -108,12 +111,6 @@ public class BuilderTests : Jogo
 		Run("frames 1");
 		Assert.False(viga.rigidbody);
 		Assert.False(viga.conecta1.rigidbody);
-		Assert.False(junta);
-		junta = viga.hingeJoint;
-		Assert.Equal(new Vector3(0.5f, 0, 0), junta.anchor);
-		Assert.Equal(new Vector3(0, 0, 1), junta.axis);
-		Assert.Equal(50, junta.breakForce);
-		Run("frames 1");
 		Assert.False(viga.hingeJoint);
 		Assert.Equal(pose, viga.transform.position);
 	}
