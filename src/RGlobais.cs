@@ -156,6 +156,11 @@ public class RGlobais : UnityEngine.MonoBehaviour
         {
             this.precisa = 5;
         }
+        // Time scale, audio pause and volume outlive a reload: the level starts unpaused, and the
+        // sound button shows the volume as it is.
+        UnityEngine.Time.timeScale = 1;
+        UnityEngine.AudioListener.pause = false;
+        this.som_ligado = ((UnityEngine.AudioListener.volume > 0) ? 1 : 0);
         // Objects are looked up by exact scene name; a missing Camera or Fade makes the lines
         // below throw.
         this.cursor = UnityEngine.GameObject.Find("Cursor");

@@ -215,10 +215,13 @@ public class HudTests : Jogo
 	{
 		Nivel(1);
 		Lanca();
-		Run("mouse 110 30", "down mouse0", "frames 1", "up mouse0");
+		Click(760, 30);
+		Run("mouse 110 30", "down mouse0", "frames 1", "up mouse0", "frames 1");
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.Equal(8, Globais.chances);
-		Run("frames 1", "down Return", "frames 1", "up Return", "frames 1");
+		Assert.Equal(1, Time.timeScale);
+		Assert.False(AudioListener.pause);
+		Run("down Return", "frames 1", "up Return", "frames 1");
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Equal(1, Globais.mapa_atual);
 	}
