@@ -29,9 +29,8 @@ public class RRastro : UnityEngine.MonoBehaviour
         UnityEngine.Vector3 h = this.transform.localScale;
         h.z = g;
         this.transform.localScale = h;
-        // Sets the named shader colour at half alpha; the fade in Update reads material.color
-        // instead.
-        this.renderer.material.SetColor("_MainColor", new UnityEngine.Color(1, 1, 1, 0.5f));
+        // Sets the material colour at half alpha; the fade in Update starts from it.
+        this.renderer.material.SetColor("_Color", new UnityEngine.Color(1, 1, 1, 0.5f));
     }
     
     public virtual void Update()
@@ -49,7 +48,7 @@ public class RRastro : UnityEngine.MonoBehaviour
         UnityEngine.Vector3 h = this.transform.localScale;
         h.z = g;
         this.transform.localScale = h;
-        // Alpha drops 0.2 per second; at 1 it empties in 5 seconds, later than the scale.
+        // Alpha drops 0.2 per second; from 0.5 it empties in 2.5 seconds, before the scale.
         float i = (this.renderer.material.color.a - (0.2f * UnityEngine.Time.deltaTime));
         UnityEngine.Color j = this.renderer.material.color;
         j.a = i;

@@ -302,7 +302,7 @@ public class PortalAndCursorTests : Jogo
 		GameObject puff = GameObject.Find("Rastro(Clone)");
 		Run("frames 100");
 		Assert.Equal(0.3f, puff.transform.localScale.x, 2);
-		Assert.Equal(0.6f, puff.renderer.material.color.a, 2);
+		Assert.Equal(0.1f, puff.renderer.material.color.a, 2);
 		Run("frames 101");
 		Assert.False(puff);
 		Assert.Empty(Todos("Rastro(Clone)"));
