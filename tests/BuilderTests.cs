@@ -103,6 +103,8 @@ public class BuilderTests : Jogo
 		Object.DestroyImmediate(junta);
 		Assert.Same(viga.conecta2.rigidbody, viga.hingeJoint.connectedBody);
 		Assert.Equal(new Vector3(0.5f, 0, 0), viga.hingeJoint.anchor);
+		Assert.Equal(new Vector3(0, 0, 1), viga.hingeJoint.axis);
+		Assert.Equal(50, viga.hingeJoint.breakForce);
 		viga.rigidbody.velocity = new Vector3(0, -5, 0);
 		Run("frames 10");
 		Assert.NotEqual(pose, viga.transform.position);
