@@ -396,8 +396,8 @@ public class RCorpo : MonoBehaviour
 
 	public void OnTriggerEnter(Collider quem)
 	{
-		string as_nome = quem.gameObject.name;
-		switch (as_nome)
+		string nome = quem.gameObject.name;
+		switch (nome)
 		{
 			case "RampaX":
 				area_rampa = 1;
@@ -443,14 +443,14 @@ public class RCorpo : MonoBehaviour
 
 	public void OnCollisionEnter(Collision quem)
 	{
-		string na_cabeca = quem.gameObject.name;
+		string nome = quem.gameObject.name;
 		int ja_caiu = 0;
 		// Hits against these named parts neither spill blood nor trigger pain sounds.
-		if (na_cabeca == "Cabeca" || na_cabeca == "Perna11" || na_cabeca == "Perna12" || na_cabeca == "Perna21" || na_cabeca == "Perna22" || na_cabeca == "Braco11" || na_cabeca == "Braco12" || na_cabeca == "Braco21" || na_cabeca == "Braco22")
+		if (nome == "Cabeca" || nome == "Perna11" || nome == "Perna12" || nome == "Perna21" || nome == "Perna22" || nome == "Braco11" || nome == "Braco12" || nome == "Braco21" || nome == "Braco22")
 		{
 			ja_caiu = 1;
 		}
-		switch (na_cabeca)
+		switch (nome)
 		{
 			case "Ramp":
 				passou_rampa = 1;
@@ -463,9 +463,9 @@ public class RCorpo : MonoBehaviour
 		{
 			som3.transform.position = transform.position;
 			(som3.GetComponent("RSom3") as RSom3).som = 1;
-			foreach (ContactPoint criar_sangue in quem.contacts)
+			foreach (ContactPoint contato in quem.contacts)
 			{
-				GameObject.Instantiate(sangue_obj, criar_sangue.point, Quaternion.identity);
+				GameObject.Instantiate(sangue_obj, contato.point, Quaternion.identity);
 			}
 		}
 		// A fast hit queues a random pain clip unless one is already playing; FixedUpdate then
@@ -484,8 +484,8 @@ public class RCorpo : MonoBehaviour
 	/// </summary>
 	public void OnCollisionStay(Collision quem)
 	{
-		string na_cabeca = quem.gameObject.name;
-		switch (na_cabeca)
+		string nome = quem.gameObject.name;
+		switch (nome)
 		{
 			case "Ramp":
 				if (ativo == 1)
