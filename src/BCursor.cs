@@ -88,14 +88,14 @@ public class BCursor : MonoBehaviour
 	/// </summary>
 	public void Update()
 	{
-		object obj = null;
+		object ligado = null;
 		if (globais != null)
 		{
-			obj = UnityScript.Lang.UnityRuntimeServices.GetProperty(globais.GetComponent("BGlobais"), "ligado");
+			ligado = UnityScript.Lang.UnityRuntimeServices.GetProperty(globais.GetComponent("BGlobais"), "ligado");
 			conector = (GameObject)Boo.Lang.Runtime.RuntimeServices.Coerce(UnityScript.Lang.UnityRuntimeServices.GetProperty(globais.GetComponent("BGlobais"), "conector"), typeof(GameObject));
 			grid_mirror_z = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(UnityScript.Lang.UnityRuntimeServices.GetProperty(globais.GetComponent("BGlobais"), "grid_pos2"));
 		}
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj, 1))
+		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(ligado, 1))
 		{
 			return;
 		}
@@ -238,17 +238,17 @@ public class BCursor : MonoBehaviour
 				// This is the full 3D distance, but the beam midpoint below only moves in x and y;
 				// z stays at the cursor plane.
 				tamanho = Vector3.Distance(ponto1, ponto2);
-				GameObject gameObject = GameObject.CreatePrimitive(PrimitiveType.Cube);
-				gameObject.transform.position = ponto1;
+				GameObject peca = GameObject.CreatePrimitive(PrimitiveType.Cube);
+				peca.transform.position = ponto1;
 				// Midpoint of the two points, e.g. from x 0 to 6 gives a centre of 3.
-				float x2 = gameObject.transform.position.x + (ponto2.x - ponto1.x) / 2f;
-				Vector3 position5 = gameObject.transform.position;
+				float x2 = peca.transform.position.x + (ponto2.x - ponto1.x) / 2f;
+				Vector3 position5 = peca.transform.position;
 				position5.x = x2;
-				gameObject.transform.position = position5;
-				float y3 = gameObject.transform.position.y + (ponto2.y - ponto1.y) / 2f;
-				Vector3 position6 = gameObject.transform.position;
+				peca.transform.position = position5;
+				float y3 = peca.transform.position.y + (ponto2.y - ponto1.y) / 2f;
+				Vector3 position6 = peca.transform.position;
 				position6.y = y3;
-				gameObject.transform.position = position6;
+				peca.transform.position = position6;
 				if (mirror == 1)
 				{
 					cube_mirror = GameObject.CreatePrimitive(PrimitiveType.Cube);
@@ -355,32 +355,32 @@ public class BCursor : MonoBehaviour
 				// The length is shortened by 1.8 so the beam does not fully overlap the anchors,
 				// e.g. distance 10 gives 8.2.
 				float x4 = tamanho - 1.8f;
-				Vector3 localScale7 = gameObject.transform.localScale;
+				Vector3 localScale7 = peca.transform.localScale;
 				localScale7.x = x4;
-				gameObject.transform.localScale = localScale7;
+				peca.transform.localScale = localScale7;
 				// The beam takes its tilt from ponto1_obj. That object was turned toward the
 				// cursor by LookAt every frame while pontos was 1, so the x and z axes are swapped
 				// here to map that tilt onto the beam.
 				float z5 = ponto1_obj.transform.eulerAngles.x;
-				Vector3 eulerAngles = gameObject.transform.eulerAngles;
+				Vector3 eulerAngles = peca.transform.eulerAngles;
 				eulerAngles.z = z5;
-				gameObject.transform.eulerAngles = eulerAngles;
+				peca.transform.eulerAngles = eulerAngles;
 				float x5 = ponto1_obj.transform.eulerAngles.z;
-				Vector3 eulerAngles2 = gameObject.transform.eulerAngles;
+				Vector3 eulerAngles2 = peca.transform.eulerAngles;
 				eulerAngles2.x = x5;
-				gameObject.transform.eulerAngles = eulerAngles2;
-				gameObject.AddComponent("BPeca");
-				Boo.Lang.Runtime.RuntimeServices.SetProperty(gameObject.GetComponent("BPeca"), "conecta1", conector1);
-				Boo.Lang.Runtime.RuntimeServices.SetProperty(gameObject.GetComponent("BPeca"), "conecta2", conector2);
+				peca.transform.eulerAngles = eulerAngles2;
+				peca.AddComponent("BPeca");
+				Boo.Lang.Runtime.RuntimeServices.SetProperty(peca.GetComponent("BPeca"), "conecta1", conector1);
+				Boo.Lang.Runtime.RuntimeServices.SetProperty(peca.GetComponent("BPeca"), "conecta2", conector2);
 				// For beams drawn toward +x, the angle is negated and BPeca is marked as
 				// invertida, so BPeca can tell the two directions apart.
 				if (!(ponto2.x <= ponto1.x))
 				{
-					float z6 = gameObject.transform.eulerAngles.z * -1f;
-					Vector3 eulerAngles3 = gameObject.transform.eulerAngles;
+					float z6 = peca.transform.eulerAngles.z * -1f;
+					Vector3 eulerAngles3 = peca.transform.eulerAngles;
 					eulerAngles3.z = z6;
-					gameObject.transform.eulerAngles = eulerAngles3;
-					Boo.Lang.Runtime.RuntimeServices.SetProperty(gameObject.GetComponent("BPeca"), "invertida", 1);
+					peca.transform.eulerAngles = eulerAngles3;
+					Boo.Lang.Runtime.RuntimeServices.SetProperty(peca.GetComponent("BPeca"), "invertida", 1);
 					Debug.Log("Alterei");
 				}
 				if (mirror == 1)
@@ -411,7 +411,7 @@ public class BCursor : MonoBehaviour
 						Boo.Lang.Runtime.RuntimeServices.SetProperty(cube_mirror.GetComponent("BPeca"), "invertida", 1);
 					}
 				}
-				criacao = gameObject;
+				criacao = peca;
 				// Reset for the next beam. Each new beam starts from a fresh first click, so
 				// chains do not continue automatically.
 				pontos = 0;
