@@ -55,11 +55,11 @@ public class BPeca : MonoBehaviour
         peso_calculado = transform.localScale.x * peso_material / 10;
         // The rigidbody check makes this setup run once per simulation start rather than every
         // frame; it waits until the linked pieces have their own bodies to hinge to.
-        if (ligado == 1 && !(bool) rigidbody && (!(bool) conecta1 || (bool) conecta1.rigidbody) && (!(bool) conecta2 || (bool) conecta2.rigidbody))
+        if (ligado == 1 && !rigidbody && (!conecta1 || conecta1.rigidbody) && (!conecta2 || conecta2.rigidbody))
         {
             gameObject.AddComponent(typeof(Rigidbody));
             rigidbody.mass = peso_calculado;
-            if ((bool) conecta1)
+            if (conecta1)
             {
                 HingeJoint junta1 = (HingeJoint) gameObject.AddComponent("HingeJoint");
                 junta1.connectedBody = conecta1.rigidbody;
@@ -90,7 +90,7 @@ public class BPeca : MonoBehaviour
                 junta1.axis = eixo1;
                 junta1.breakForce = forca_quebra;
             }
-            if ((bool) conecta2)
+            if (conecta2)
             {
                 HingeJoint junta2 = (HingeJoint) gameObject.AddComponent("HingeJoint");
                 junta2.connectedBody = conecta2.rigidbody;
@@ -121,11 +121,11 @@ public class BPeca : MonoBehaviour
         if (ligado == 0)
         {
             // Every hinge goes at once, before the Rigidbody that they depend on.
-            while ((bool) hingeJoint)
+            while (hingeJoint)
             {
                 DestroyImmediate(hingeJoint);
             }
-            if ((bool) rigidbody)
+            if (rigidbody)
             {
                 Destroy(rigidbody);
                 // The pose reset is tied to the Rigidbody removal, so it happens once per stop.
@@ -179,7 +179,7 @@ public class BPeca : MonoBehaviour
             // Only a piece named "A1" registers itself as BGlobais.conector while hovered.
             RuntimeServices.SetProperty(globais.GetComponent("BGlobais"), "conector", gameObject);
         }
-        if ((bool) conecta1)
+        if (conecta1)
         {
             // Linked pieces are tinted yellow to show which pieces this one joins.
             cor = conecta1.renderer.material.color;
@@ -192,7 +192,7 @@ public class BPeca : MonoBehaviour
             cor.b = 0;
             conecta1.renderer.material.color = cor;
         }
-        if ((bool) conecta2)
+        if (conecta2)
         {
             cor = conecta2.renderer.material.color;
             cor.r = 0.7f;
@@ -226,7 +226,7 @@ public class BPeca : MonoBehaviour
         renderer.material.color = cor;
         // Cleared on every exit, including by pieces that never set it.
         RuntimeServices.SetProperty(globais.GetComponent("BGlobais"), "conector", null);
-        if ((bool) conecta1)
+        if (conecta1)
         {
             cor = conecta1.renderer.material.color;
             cor.r = 0.5f;
@@ -238,7 +238,7 @@ public class BPeca : MonoBehaviour
             cor.b = 0.5f;
             conecta1.renderer.material.color = cor;
         }
-        if ((bool) conecta2)
+        if (conecta2)
         {
             cor = conecta2.renderer.material.color;
             cor.r = 0.5f;

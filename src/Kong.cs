@@ -29,7 +29,7 @@ public class Kong : MonoBehaviour
     public virtual void OnKongregateAPILoaded (System.Object userInfoString)
     {
         isKongregate = true;
-        string[] args = ((string) userInfoString).Split("|"[0]);
+        string[] args = ((string) userInfoString).Split('|');
         userId = UnityBuiltins.parseInt(args[0]);
         username = args[1];
         gameAuthToken = args[2];

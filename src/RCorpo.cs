@@ -286,8 +286,8 @@ public class RCorpo : MonoBehaviour
 					caixa.size = new Vector3(1, caixa.size.y, caixa.size.z);
 					caixa.size = new Vector3(caixa.size.x, 1, caixa.size.z);
 					caixa.size = new Vector3(caixa.size.x, caixa.size.y, 1);
-					(collider as Collider).isTrigger = false;
-					(rigidbody as Rigidbody).isKinematic = false;
+					collider.isTrigger = false;
+					rigidbody.isKinematic = false;
 					selecionado = 0;
 					ativo = 1;
 					forca_move = distancia * 1000;
@@ -389,8 +389,8 @@ public class RCorpo : MonoBehaviour
 			grid.transform.position = pos_grid;
 		}
 		selecionado = 1;
-		(collider as Collider).isTrigger = true;
-		(rigidbody as Rigidbody).isKinematic = true;
+		collider.isTrigger = true;
+		rigidbody.isKinematic = true;
 		(som.GetComponent("RSom") as RSom).som = 1;
 	}
 
