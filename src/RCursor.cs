@@ -10,7 +10,6 @@ public class RCursor : MonoBehaviour
 	/// </summary>
 	public void Update()
 	{
-		var hit_test = (GetComponent("HitTester") as HitTester).hit_pos;
-		transform.position = hit_test;
+		transform.position = (GetComponent("HitTester") as HitTester).hit_pos;
 	}
 }
