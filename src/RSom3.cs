@@ -29,19 +29,19 @@ public class RSom3 : UnityEngine.MonoBehaviour
             {
                 // Range with int arguments excludes 3000, so the three bands of 1000 each get one
                 // third of draws.
-                int a = UnityEngine.Random.Range(0, 3000);
-                if (((a >= 0) 
-                            && (a < 1000)))
+                int som_sorteio = UnityEngine.Random.Range(0, 3000);
+                if (((som_sorteio >= 0) 
+                            && (som_sorteio < 1000)))
                 {
                     this.audio.clip = this.bate01_som;
                 }
-                if (((a >= 1000) 
-                            && (a < 2000)))
+                if (((som_sorteio >= 1000) 
+                            && (som_sorteio < 2000)))
                 {
                     this.audio.clip = this.bate02_som;
                 }
-                if (((a >= 2000) 
-                            && (a < 3000)))
+                if (((som_sorteio >= 2000) 
+                            && (som_sorteio < 3000)))
                 {
                     this.audio.clip = this.bate03_som;
                 }
