@@ -221,10 +221,9 @@ public class RGlobais : UnityEngine.MonoBehaviour
         {
             if ((this.fade.guiTexture.color.a > 0))
             {
-                float a = (this.fade.guiTexture.color.a - (0.15f * UnityEngine.Time.deltaTime));
-                UnityEngine.Color b = this.fade.guiTexture.color;
-                b.a = a;
-                this.fade.guiTexture.color = b;
+                UnityEngine.Color cor = this.fade.guiTexture.color;
+                cor.a = (cor.a - (0.15f * UnityEngine.Time.deltaTime));
+                this.fade.guiTexture.color = cor;
             }
             else
             {
@@ -625,10 +624,9 @@ public class RGlobais : UnityEngine.MonoBehaviour
     public virtual void fade_out()
     {
         this.fade.guiTexture.pixelInset = new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height);
-        float a = 0.6f;
-        UnityEngine.Color b = this.fade.guiTexture.color;
-        b.a = a;
-        this.fade.guiTexture.color = b;
+        UnityEngine.Color cor = this.fade.guiTexture.color;
+        cor.a = 0.6f;
+        this.fade.guiTexture.color = cor;
         this.ativa_fade = 1;
     }
     

@@ -17,18 +17,11 @@ public class RRastro : UnityEngine.MonoBehaviour
     
     public virtual void Start()
     {
-        float a = this.escala_inicial;
-        UnityEngine.Vector3 b = this.transform.localScale;
-        b.x = a;
-        this.transform.localScale = b;
-        float e = this.escala_inicial;
-        UnityEngine.Vector3 f = this.transform.localScale;
-        f.y = e;
-        this.transform.localScale = f;
-        float g = this.escala_inicial;
-        UnityEngine.Vector3 h = this.transform.localScale;
-        h.z = g;
-        this.transform.localScale = h;
+        UnityEngine.Vector3 escala = this.transform.localScale;
+        escala.x = this.escala_inicial;
+        escala.y = this.escala_inicial;
+        escala.z = this.escala_inicial;
+        this.transform.localScale = escala;
         // Sets the material colour at half alpha; the fade in Update starts from it.
         this.renderer.material.SetColor("_Color", new UnityEngine.Color(1, 1, 1, 0.5f));
     }
@@ -36,23 +29,15 @@ public class RRastro : UnityEngine.MonoBehaviour
     public virtual void Update()
     {
         // Scale shrinks 0.15 per second, so from 0.6 it reaches 0 in 4 seconds.
-        float a = (this.transform.localScale.x - (0.15f * UnityEngine.Time.deltaTime));
-        UnityEngine.Vector3 b = this.transform.localScale;
-        b.x = a;
-        this.transform.localScale = b;
-        float e = (this.transform.localScale.y - (0.15f * UnityEngine.Time.deltaTime));
-        UnityEngine.Vector3 f = this.transform.localScale;
-        f.y = e;
-        this.transform.localScale = f;
-        float g = (this.transform.localScale.z - (0.15f * UnityEngine.Time.deltaTime));
-        UnityEngine.Vector3 h = this.transform.localScale;
-        h.z = g;
-        this.transform.localScale = h;
+        UnityEngine.Vector3 escala = this.transform.localScale;
+        escala.x = (escala.x - (0.15f * UnityEngine.Time.deltaTime));
+        escala.y = (escala.y - (0.15f * UnityEngine.Time.deltaTime));
+        escala.z = (escala.z - (0.15f * UnityEngine.Time.deltaTime));
+        this.transform.localScale = escala;
         // Alpha drops 0.2 per second; from 0.5 it empties in 2.5 seconds, before the scale.
-        float i = (this.renderer.material.color.a - (0.2f * UnityEngine.Time.deltaTime));
-        UnityEngine.Color j = this.renderer.material.color;
-        j.a = i;
-        this.renderer.material.color = j;
+        UnityEngine.Color cor = this.renderer.material.color;
+        cor.a = (cor.a - (0.2f * UnityEngine.Time.deltaTime));
+        this.renderer.material.color = cor;
         // Whichever hits zero first removes the object.
         if (((this.transform.localScale.x <= 0) 
                     || (this.renderer.material.color.a <= 0)))
