@@ -238,28 +238,28 @@ public class RGlobais : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void OnGUI()
     {
-        int a = 10;
-        int b = 10;
-        int e = 0;
-        int f = 0;
+        int x = 10;
+        int y = 10;
+        int largura = 0;
+        int altura = 0;
         UnityEngine.GUI.skin = this.Skin2;
         // Result panel replaces the whole HUD; the return below keeps the buttons hidden.
         if ((this.fim_jogo == 1))
         {
-            a = (UnityEngine.Screen.width / 2 - 200);
-            b = (UnityEngine.Screen.height / 2 - 125);
-            UnityEngine.GUI.Box(new UnityEngine.Rect(a, b, 400, 250), "");
-            UnityEngine.GUI.Label(new UnityEngine.Rect((a + 10), (b + 10), 380, 210), "RAMP DIVE  Beta");
-            UnityEngine.GUI.Label(new UnityEngine.Rect((a + 10), (b + 30), 380, 210), ("Level " + this.mapa_atual));
+            x = (UnityEngine.Screen.width / 2 - 200);
+            y = (UnityEngine.Screen.height / 2 - 125);
+            UnityEngine.GUI.Box(new UnityEngine.Rect(x, y, 400, 250), "");
+            UnityEngine.GUI.Label(new UnityEngine.Rect((x + 10), (y + 10), 380, 210), "RAMP DIVE  Beta");
+            UnityEngine.GUI.Label(new UnityEngine.Rect((x + 10), (y + 30), 380, 210), ("Level " + this.mapa_atual));
             // Reaching precisa wins the level even if bodies remain unused.
             if ((this.colocados >= this.precisa))
             {
                 if ((this.mapa_atual < 3))
                 {
-                    UnityEngine.GUI.Label(new UnityEngine.Rect((a + 10), (b + 60), 380, 210), "Congratulations");
-                    UnityEngine.GUI.Label(new UnityEngine.Rect((a + 20), (b + 90), 380, 210), ("Dives needed: " + this.precisa));
-                    UnityEngine.GUI.Label(new UnityEngine.Rect((a + 20), (b + 110), 380, 210), ("Dives done: " + this.colocados));
-                    if (UnityEngine.GUI.Button(new UnityEngine.Rect((a + 10), (b + 210), 380, 30), "Next Level"))
+                    UnityEngine.GUI.Label(new UnityEngine.Rect((x + 10), (y + 60), 380, 210), "Congratulations");
+                    UnityEngine.GUI.Label(new UnityEngine.Rect((x + 20), (y + 90), 380, 210), ("Dives needed: " + this.precisa));
+                    UnityEngine.GUI.Label(new UnityEngine.Rect((x + 20), (y + 110), 380, 210), ("Dives done: " + this.colocados));
+                    if (UnityEngine.GUI.Button(new UnityEngine.Rect((x + 10), (y + 210), 380, 30), "Next Level"))
                     {
                         this.fim_jogo = 0;
                         // Level n lives at scene index n-1, so level 2 loads scene 1 and level 3
@@ -277,12 +277,12 @@ public class RGlobais : UnityEngine.MonoBehaviour
                 }
                 else
                 {
-                    UnityEngine.GUI.Label(new UnityEngine.Rect((a + 10), (b + 60), 380, 210), "Congratulations, you won the Game!");
-                    UnityEngine.GUI.Label(new UnityEngine.Rect((a + 20), (b + 90), 380, 210), ("Dives needed: " + this.precisa));
-                    UnityEngine.GUI.Label(new UnityEngine.Rect((a + 20), (b + 110), 380, 210), ("Dives done: " + this.colocados));
-                    UnityEngine.GUI.Label(new UnityEngine.Rect((a + 20), (b + 130), 380, 210), "Give us a comment if this game should be continued or not...");
-                    UnityEngine.GUI.Label(new UnityEngine.Rect((a + 20), (b + 170), 380, 210), "Thanks for playing Ramp Dive Beta!");
-                    if (UnityEngine.GUI.Button(new UnityEngine.Rect((a + 10), (b + 210), 380, 30), "Play Again"))
+                    UnityEngine.GUI.Label(new UnityEngine.Rect((x + 10), (y + 60), 380, 210), "Congratulations, you won the Game!");
+                    UnityEngine.GUI.Label(new UnityEngine.Rect((x + 20), (y + 90), 380, 210), ("Dives needed: " + this.precisa));
+                    UnityEngine.GUI.Label(new UnityEngine.Rect((x + 20), (y + 110), 380, 210), ("Dives done: " + this.colocados));
+                    UnityEngine.GUI.Label(new UnityEngine.Rect((x + 20), (y + 130), 380, 210), "Give us a comment if this game should be continued or not...");
+                    UnityEngine.GUI.Label(new UnityEngine.Rect((x + 20), (y + 170), 380, 210), "Thanks for playing Ramp Dive Beta!");
+                    if (UnityEngine.GUI.Button(new UnityEngine.Rect((x + 10), (y + 210), 380, 30), "Play Again"))
                     {
                         this.fim_jogo = 0;
                         UnityEngine.Application.LoadLevel(0);
@@ -291,10 +291,10 @@ public class RGlobais : UnityEngine.MonoBehaviour
             }
             else
             {
-                UnityEngine.GUI.Label(new UnityEngine.Rect((a + 10), (b + 60), 380, 210), "Sorry, they need to dive on the pool...");
-                UnityEngine.GUI.Label(new UnityEngine.Rect((a + 20), (b + 90), 380, 210), ("Dives needed: " + this.precisa));
-                UnityEngine.GUI.Label(new UnityEngine.Rect((a + 20), (b + 110), 380, 210), ("Dives done: " + this.colocados));
-                if (UnityEngine.GUI.Button(new UnityEngine.Rect((a + 10), (b + 210), 380, 30), "Retry"))
+                UnityEngine.GUI.Label(new UnityEngine.Rect((x + 10), (y + 60), 380, 210), "Sorry, they need to dive on the pool...");
+                UnityEngine.GUI.Label(new UnityEngine.Rect((x + 20), (y + 90), 380, 210), ("Dives needed: " + this.precisa));
+                UnityEngine.GUI.Label(new UnityEngine.Rect((x + 20), (y + 110), 380, 210), ("Dives done: " + this.colocados));
+                if (UnityEngine.GUI.Button(new UnityEngine.Rect((x + 10), (y + 210), 380, 30), "Retry"))
                 {
                     if ((this.mapa_atual == 1))
                     {
@@ -321,26 +321,26 @@ public class RGlobais : UnityEngine.MonoBehaviour
         if ((this.passar_rampa > 0))
         {
             this.passar_rampa = (this.passar_rampa - (1 * UnityEngine.Time.deltaTime));
-            UnityEngine.GUI.Label(new UnityEngine.Rect((a + 150), (b + 150), 300, 40), ("You need to use the ramp!"));
+            UnityEngine.GUI.Label(new UnityEngine.Rect((x + 150), (y + 150), 300, 40), ("You need to use the ramp!"));
         }
         if ((this.intro_tempo > 0))
         {
-            a = (UnityEngine.Screen.width / 2 - 200);
-            b = (UnityEngine.Screen.height / 2 - 125);
-            UnityEngine.GUI.Box(new UnityEngine.Rect(a, b, 400, 250), "");
+            x = (UnityEngine.Screen.width / 2 - 200);
+            y = (UnityEngine.Screen.height / 2 - 125);
+            UnityEngine.GUI.Box(new UnityEngine.Rect(x, y, 400, 250), "");
             if ((this.mapa_atual == 1))
             {
-                UnityEngine.GUI.Label(new UnityEngine.Rect((a + 10), (b + 10), 380, 210), "RAMP DIVE  Beta\n\nLevel 1\n\nHelp the little guys to dive!\nGive them a thrust using your mouse.\nThey need to slide on the ramp and dive on the pool.\n\nYou need 3 dives to pass to the next level.");
+                UnityEngine.GUI.Label(new UnityEngine.Rect((x + 10), (y + 10), 380, 210), "RAMP DIVE  Beta\n\nLevel 1\n\nHelp the little guys to dive!\nGive them a thrust using your mouse.\nThey need to slide on the ramp and dive on the pool.\n\nYou need 3 dives to pass to the next level.");
             }
             if ((this.mapa_atual == 2))
             {
-                UnityEngine.GUI.Label(new UnityEngine.Rect((a + 10), (b + 10), 380, 210), "RAMP DIVE  Beta\n\nLevel 2\n\nYou know the rules, there are some crazy little guys waiting for a dive.\nGive them a thrust using your mouse.\nThey need to slide on the ramp and dive on the pool.\n\nYou need 4 dives to pass to the next level.");
+                UnityEngine.GUI.Label(new UnityEngine.Rect((x + 10), (y + 10), 380, 210), "RAMP DIVE  Beta\n\nLevel 2\n\nYou know the rules, there are some crazy little guys waiting for a dive.\nGive them a thrust using your mouse.\nThey need to slide on the ramp and dive on the pool.\n\nYou need 4 dives to pass to the next level.");
             }
             if ((this.mapa_atual == 3))
             {
-                UnityEngine.GUI.Label(new UnityEngine.Rect((a + 10), (b + 10), 380, 210), "RAMP DIVE  Beta\n\nLevel 3\n\nNow a big ramp! These little guys are crazy.\nGive them a thrust using your mouse.\nThey need to slide on the ramp, and dive on the pool.\n\nYou need 5 dives to won the game!!");
+                UnityEngine.GUI.Label(new UnityEngine.Rect((x + 10), (y + 10), 380, 210), "RAMP DIVE  Beta\n\nLevel 3\n\nNow a big ramp! These little guys are crazy.\nGive them a thrust using your mouse.\nThey need to slide on the ramp, and dive on the pool.\n\nYou need 5 dives to won the game!!");
             }
-            if (UnityEngine.GUI.Button(new UnityEngine.Rect((a + 10), (b + 210), 380, 30), "Start"))
+            if (UnityEngine.GUI.Button(new UnityEngine.Rect((x + 10), (y + 210), 380, 30), "Start"))
             {
                 this.intro_tempo = 0;
                 RuntimeServices.SetProperty(this.cam.GetComponent("RCamera"), "modo_camera", 3);
@@ -353,29 +353,29 @@ public class RGlobais : UnityEngine.MonoBehaviour
             UnityEngine.GUI.skin = this.Skin2;
             if ((this.corpo_ativo == 1))
             {
-                a = 10;
-                b = (UnityEngine.Screen.height - 120);
-                UnityEngine.GUI.Label(new UnityEngine.Rect(a, b, 200, 40), ("Velocity: " + UnityEngine.Mathf.Round(this.corpo_velo)));
-                UnityEngine.GUI.Label(new UnityEngine.Rect(a, (b + 25), 200, 40), ("Distance: " + UnityEngine.Mathf.Round(this.corpo_distancia)));
+                x = 10;
+                y = (UnityEngine.Screen.height - 120);
+                UnityEngine.GUI.Label(new UnityEngine.Rect(x, y, 200, 40), ("Velocity: " + UnityEngine.Mathf.Round(this.corpo_velo)));
+                UnityEngine.GUI.Label(new UnityEngine.Rect(x, (y + 25), 200, 40), ("Distance: " + UnityEngine.Mathf.Round(this.corpo_distancia)));
             }
             // Reset each pass; each hovered button sets its own number below.
             this.prompt = 0;
-            a = 10;
+            x = 10;
             // Buttons sit on the bottom edge; the mouse y is flipped because Input counts up from
             // the bottom while GUI counts down from the top.
-            b = (UnityEngine.Screen.height - this.botao01.height);
-            e = this.botao01.width;
-            f = this.botao01.height;
-            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(a, b, e, f), this.botao01);
-            if ((UnityEngine.Input.mousePosition.x > a))
+            y = (UnityEngine.Screen.height - this.botao01.height);
+            largura = this.botao01.width;
+            altura = this.botao01.height;
+            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(x, y, largura, altura), this.botao01);
+            if ((UnityEngine.Input.mousePosition.x > x))
             {
-                if ((UnityEngine.Input.mousePosition.x < (a + e)))
+                if ((UnityEngine.Input.mousePosition.x < (x + largura)))
                 {
-                    if (((UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y) > b))
+                    if (((UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y) > y))
                     {
-                        if (((UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y) < (b + f)))
+                        if (((UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y) < (y + altura)))
                         {
-                            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(a, b, e, f), this.botao01b);
+                            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(x, y, largura, altura), this.botao01b);
                             // GetMouseButton fires every frame while held, which is harmless for
                             // setting a mode but reloads the scene at once for restart.
                             if (UnityEngine.Input.GetMouseButton(0))
@@ -387,20 +387,20 @@ public class RGlobais : UnityEngine.MonoBehaviour
                     }
                 }
             }
-            a = 80;
-            b = (UnityEngine.Screen.height - this.botao02.height);
-            e = this.botao02.width;
-            f = this.botao02.height;
-            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(a, b, e, f), this.botao02);
-            if ((UnityEngine.Input.mousePosition.x > a))
+            x = 80;
+            y = (UnityEngine.Screen.height - this.botao02.height);
+            largura = this.botao02.width;
+            altura = this.botao02.height;
+            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(x, y, largura, altura), this.botao02);
+            if ((UnityEngine.Input.mousePosition.x > x))
             {
-                if ((UnityEngine.Input.mousePosition.x < (a + e)))
+                if ((UnityEngine.Input.mousePosition.x < (x + largura)))
                 {
-                    if (((UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y) > b))
+                    if (((UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y) > y))
                     {
-                        if (((UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y) < (b + f)))
+                        if (((UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y) < (y + altura)))
                         {
-                            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(a, b, e, f), this.botao02b);
+                            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(x, y, largura, altura), this.botao02b);
                             if (UnityEngine.Input.GetMouseButton(0))
                             {
                                 if ((this.mapa_atual == 1))
@@ -423,20 +423,20 @@ public class RGlobais : UnityEngine.MonoBehaviour
             }
             // 32 and 35 place the two zoom buttons side by side around the screen centre, assuming
             // 64-pixel-wide textures.
-            a = (UnityEngine.Screen.width / 2 - 32 - 35);
-            b = (UnityEngine.Screen.height - this.botao03.height);
-            e = this.botao03.width;
-            f = this.botao03.height;
-            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(a, b, e, f), this.botao03);
-            if ((UnityEngine.Input.mousePosition.x > a))
+            x = (UnityEngine.Screen.width / 2 - 32 - 35);
+            y = (UnityEngine.Screen.height - this.botao03.height);
+            largura = this.botao03.width;
+            altura = this.botao03.height;
+            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(x, y, largura, altura), this.botao03);
+            if ((UnityEngine.Input.mousePosition.x > x))
             {
-                if ((UnityEngine.Input.mousePosition.x < (a + e)))
+                if ((UnityEngine.Input.mousePosition.x < (x + largura)))
                 {
-                    if (((UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y) > b))
+                    if (((UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y) > y))
                     {
-                        if (((UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y) < (b + f)))
+                        if (((UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y) < (y + altura)))
                         {
-                            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(a, b, e, f), this.botao03b);
+                            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(x, y, largura, altura), this.botao03b);
                             if (UnityEngine.Input.GetMouseButton(0))
                             {
                                 RuntimeServices.SetProperty(this.cam.GetComponent("RCamera"), "modo_camera", 1);
@@ -449,20 +449,20 @@ public class RGlobais : UnityEngine.MonoBehaviour
                     }
                 }
             }
-            a = (UnityEngine.Screen.width / 2 + 3);
-            b = (UnityEngine.Screen.height - this.botao04.height);
-            e = this.botao04.width;
-            f = this.botao04.height;
-            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(a, b, e, f), this.botao04);
-            if ((UnityEngine.Input.mousePosition.x > a))
+            x = (UnityEngine.Screen.width / 2 + 3);
+            y = (UnityEngine.Screen.height - this.botao04.height);
+            largura = this.botao04.width;
+            altura = this.botao04.height;
+            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(x, y, largura, altura), this.botao04);
+            if ((UnityEngine.Input.mousePosition.x > x))
             {
-                if ((UnityEngine.Input.mousePosition.x < (a + e)))
+                if ((UnityEngine.Input.mousePosition.x < (x + largura)))
                 {
-                    if (((UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y) > b))
+                    if (((UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y) > y))
                     {
-                        if (((UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y) < (b + f)))
+                        if (((UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y) < (y + altura)))
                         {
-                            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(a, b, e, f), this.botao04b);
+                            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(x, y, largura, altura), this.botao04b);
                             if (UnityEngine.Input.GetMouseButton(0))
                             {
                                 RuntimeServices.SetProperty(this.cam.GetComponent("RCamera"), "modo_camera", 1);
@@ -473,10 +473,10 @@ public class RGlobais : UnityEngine.MonoBehaviour
                     }
                 }
             }
-            a = (UnityEngine.Screen.width - 80 - 64);
-            b = (UnityEngine.Screen.height - this.botao05.height);
-            e = this.botao05.width;
-            f = this.botao05.height;
+            x = (UnityEngine.Screen.width - 80 - 64);
+            y = (UnityEngine.Screen.height - this.botao05.height);
+            largura = this.botao05.width;
+            altura = this.botao05.height;
             // Countdown lives here, so it only runs while the bottom bar is drawn.
             if ((this.tempo_clic > 0))
             {
@@ -484,21 +484,21 @@ public class RGlobais : UnityEngine.MonoBehaviour
             }
             if ((this.som_ligado == 1))
             {
-                UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(a, b, e, f), this.botao05);
+                UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(x, y, largura, altura), this.botao05);
             }
             else
             {
-                UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(a, b, e, f), this.botao05c);
+                UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(x, y, largura, altura), this.botao05c);
             }
-            if ((UnityEngine.Input.mousePosition.x > a))
+            if ((UnityEngine.Input.mousePosition.x > x))
             {
-                if ((UnityEngine.Input.mousePosition.x < (a + e)))
+                if ((UnityEngine.Input.mousePosition.x < (x + largura)))
                 {
-                    if (((UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y) > b))
+                    if (((UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y) > y))
                     {
-                        if (((UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y) < (b + f)))
+                        if (((UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y) < (y + altura)))
                         {
-                            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(a, b, e, f), this.botao05b);
+                            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(x, y, largura, altura), this.botao05b);
                             // Button-up plus the 2 second lock toggles once per click.
                             if ((UnityEngine.Input.GetMouseButtonUp(0) && (this.tempo_clic <= 0)))
                             {
@@ -521,22 +521,22 @@ public class RGlobais : UnityEngine.MonoBehaviour
                     }
                 }
             }
-            // Width and height are read before a and b here, unlike the other buttons; the order
+            // Width and height are read before x and y here, unlike the other buttons; the order
             // has no effect.
-            e = this.botao06.width;
-            f = this.botao06.height;
-            a = (UnityEngine.Screen.width - 10 - 64);
-            b = (UnityEngine.Screen.height - this.botao06.height);
-            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(a, b, e, f), this.botao06);
-            if ((UnityEngine.Input.mousePosition.x > a))
+            largura = this.botao06.width;
+            altura = this.botao06.height;
+            x = (UnityEngine.Screen.width - 10 - 64);
+            y = (UnityEngine.Screen.height - this.botao06.height);
+            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(x, y, largura, altura), this.botao06);
+            if ((UnityEngine.Input.mousePosition.x > x))
             {
-                if ((UnityEngine.Input.mousePosition.x < (a + e)))
+                if ((UnityEngine.Input.mousePosition.x < (x + largura)))
                 {
-                    if (((UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y) > b))
+                    if (((UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y) > y))
                     {
-                        if (((UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y) < (b + f)))
+                        if (((UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y) < (y + altura)))
                         {
-                            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(a, b, e, f), this.botao06b);
+                            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(x, y, largura, altura), this.botao06b);
                             if ((UnityEngine.Input.GetMouseButtonUp(0) && (this.tempo_clic <= 0)))
                             {
                                 if ((this.pausa == 1))
@@ -569,41 +569,41 @@ public class RGlobais : UnityEngine.MonoBehaviour
             // text.
             if ((this.prompt != 0))
             {
-                a = ((int)(UnityEngine.Input.mousePosition.x));
-                b = (b - 20);
+                x = ((int)(UnityEngine.Input.mousePosition.x));
+                y = (y - 20);
                 if ((this.prompt == 1))
                 {
-                    UnityEngine.GUI.Label(new UnityEngine.Rect(a, b, 200, 40), "Show bodies");
+                    UnityEngine.GUI.Label(new UnityEngine.Rect(x, y, 200, 40), "Show bodies");
                 }
                 if ((this.prompt == 2))
                 {
-                    UnityEngine.GUI.Label(new UnityEngine.Rect(a, b, 200, 40), "Restart map");
+                    UnityEngine.GUI.Label(new UnityEngine.Rect(x, y, 200, 40), "Restart map");
                 }
                 if ((this.prompt == 3))
                 {
-                    UnityEngine.GUI.Label(new UnityEngine.Rect(a, b, 200, 40), "Zoom in");
+                    UnityEngine.GUI.Label(new UnityEngine.Rect(x, y, 200, 40), "Zoom in");
                 }
                 if ((this.prompt == 4))
                 {
-                    UnityEngine.GUI.Label(new UnityEngine.Rect(a, b, 200, 40), "Zoom out");
+                    UnityEngine.GUI.Label(new UnityEngine.Rect(x, y, 200, 40), "Zoom out");
                 }
                 if ((this.prompt == 5))
                 {
-                    UnityEngine.GUI.Label(new UnityEngine.Rect(a, b, 200, 40), "Toggle Sound on/off");
+                    UnityEngine.GUI.Label(new UnityEngine.Rect(x, y, 200, 40), "Toggle Sound on/off");
                 }
             }
-            // These a and b values are overwritten before use.
-            a = 430;
-            b = (UnityEngine.Screen.height - this.botao05.height);
+            // These x and y values are overwritten before use.
+            x = 430;
+            y = (UnityEngine.Screen.height - this.botao05.height);
             UnityEngine.GUI.Box(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, 25), "");
-            a = 10;
-            b = 3;
-            UnityEngine.GUI.Label(new UnityEngine.Rect(a, b, 200, 40), ("Level: " + this.mapa_atual));
-            a = (UnityEngine.Screen.width / 2 - 50);
-            UnityEngine.GUI.Label(new UnityEngine.Rect(a, b, 200, 40), ("Score: " + this.colocados));
-            a = (UnityEngine.Screen.width - 100);
+            x = 10;
+            y = 3;
+            UnityEngine.GUI.Label(new UnityEngine.Rect(x, y, 200, 40), ("Level: " + this.mapa_atual));
+            x = (UnityEngine.Screen.width / 2 - 50);
+            UnityEngine.GUI.Label(new UnityEngine.Rect(x, y, 200, 40), ("Score: " + this.colocados));
+            x = (UnityEngine.Screen.width - 100);
             // Top bar: level at left, dive count as score in the centre, bodies left at right.
-            UnityEngine.GUI.Label(new UnityEngine.Rect(a, b, 200, 40), ("Bodies: " + this.chances));
+            UnityEngine.GUI.Label(new UnityEngine.Rect(x, y, 200, 40), ("Bodies: " + this.chances));
             if ((this.pausa == 1))
             {
                 UnityEngine.GUI.Label(new UnityEngine.Rect((UnityEngine.Screen.width / 2 - 100), (UnityEngine.Screen.height / 2 - 50), 200, 40), "G A M E  P A U S E D");
