@@ -362,8 +362,8 @@ public class RCamera : MonoBehaviour
 	public virtual void  OnGUI (){
 		var x =0;
 		var y =0;
-		var z =0;
-		var g =0;
+		var largura =0;
+		var altura =0;
 		
 		// During the game end, the tutorial or the intro, both the arrows and the wheel zoom are
 		// disabled.
@@ -392,19 +392,19 @@ public class RCamera : MonoBehaviour
 		
 		x =10;
 		y =(Screen.height/2) - (seta1.height/2);
-		z =seta1.width;
-		g =seta1.height;
+		largura =seta1.width;
+		altura =seta1.height;
 		
-		GUI.DrawTexture(new Rect(x,y,z,g),seta1);
+		GUI.DrawTexture(new Rect(x,y,largura,altura),seta1);
 		
 		// Input.mousePosition has its y origin at the bottom while GUI rects start at the top,
 		// hence Screen.height - y. Pixels on the button's border do not count as a hover.
 		if(!(Input.mousePosition.x <= x))
-		if(!(Input.mousePosition.x >= x+z))
+		if(!(Input.mousePosition.x >= x+largura))
 		if(!(Screen.height-Input.mousePosition.y <= y))
-		if(!(Screen.height-Input.mousePosition.y >= y+g))
+		if(!(Screen.height-Input.mousePosition.y >= y+altura))
 		{
-			GUI.DrawTexture(new Rect(x,y,z,g),seta1b);
+			GUI.DrawTexture(new Rect(x,y,largura,altura),seta1b);
 				seta_move=1;
 		
 			modo_camera = 1;
@@ -413,52 +413,52 @@ public class RCamera : MonoBehaviour
 		
 		x =Screen.width - seta2.width -10;
 		y =(Screen.height/2) - (seta2.height/2);
-		z =seta2.width;
-		g =seta2.height;
+		largura =seta2.width;
+		altura =seta2.height;
 		
-		GUI.DrawTexture(new Rect(x,y,z,g),seta2);
+		GUI.DrawTexture(new Rect(x,y,largura,altura),seta2);
 		
 		if(!(Input.mousePosition.x <= x))
-		if(!(Input.mousePosition.x >= x+z))
+		if(!(Input.mousePosition.x >= x+largura))
 		if(!(Screen.height-Input.mousePosition.y <= y))
-		if(!(Screen.height-Input.mousePosition.y >= y+g))
+		if(!(Screen.height-Input.mousePosition.y >= y+altura))
 		{
-			GUI.DrawTexture(new Rect(x,y,z,g),seta2b);
+			GUI.DrawTexture(new Rect(x,y,largura,altura),seta2b);
 			modo_camera = 1;
 				seta_move=2;
 		}
 		
 		x =(Screen.width/2) - (seta3.width/2);
 		y =25;
-		z =seta3.width;
-		g =seta3.height;
+		largura =seta3.width;
+		altura =seta3.height;
 		
-		GUI.DrawTexture(new Rect(x,y,z,g),seta3);
+		GUI.DrawTexture(new Rect(x,y,largura,altura),seta3);
 		
 		if(!(Input.mousePosition.x <= x))
-		if(!(Input.mousePosition.x >= x+z))
+		if(!(Input.mousePosition.x >= x+largura))
 		if(!(Screen.height-Input.mousePosition.y <= y))
-		if(!(Screen.height-Input.mousePosition.y >= y+g))
+		if(!(Screen.height-Input.mousePosition.y >= y+altura))
 		{
-			GUI.DrawTexture(new Rect(x,y,z,g),seta3b);
+			GUI.DrawTexture(new Rect(x,y,largura,altura),seta3b);
 			modo_camera = 1;
 				seta_move=3;
 		}
 		
 		x =(Screen.width/2) - (seta4.width/2);
-		z =seta4.width;
-		g =seta4.height;
+		largura =seta4.width;
+		altura =seta4.height;
 		// The down arrow sits 70 pixels above the bottom edge.
-		y = Screen.height -g - 70;
+		y = Screen.height -altura - 70;
 		
-		GUI.DrawTexture(new Rect(x,y,z,g),seta4);
+		GUI.DrawTexture(new Rect(x,y,largura,altura),seta4);
 		
 		if(!(Input.mousePosition.x <= x))
-		if(!(Input.mousePosition.x >= x+z))
+		if(!(Input.mousePosition.x >= x+largura))
 		if(!(Screen.height-Input.mousePosition.y <= y))
-		if(!(Screen.height-Input.mousePosition.y >= y+g))
+		if(!(Screen.height-Input.mousePosition.y >= y+altura))
 		{
-			GUI.DrawTexture(new Rect(x,y,z,g),seta4b);
+			GUI.DrawTexture(new Rect(x,y,largura,altura),seta4b);
 			modo_camera = 1;
 				seta_move=4;
 		}
