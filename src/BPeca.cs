@@ -35,10 +35,8 @@ public class BPeca : MonoBehaviour
         posicao_inicial = transform.position;
         rotacao_inicial = transform.rotation;
         globais = GameObject.Find("BGlobais");
-        GameObject gm = default(GameObject);
-        gm = GameObject.Find("Camera");
         // Throws if no object named "Camera" exists or it has no Camera component.
-        cam = gm.camera;
+        cam = GameObject.Find("Camera").camera;
     }
     
     public virtual void Update ()
@@ -135,28 +133,21 @@ public class BPeca : MonoBehaviour
         }
         if (selecionado == 1)
         {
-            Vector3 mousePosition = default(Vector3);
-            Ray ray = default(Ray);
-            float distance = default(float);
-            Vector3 point = default(Vector3);
-            Color cor = default(Color);
-            Vector3 posicao = default(Vector3);
-            mousePosition = Input.mousePosition;
-            ray = cam.ScreenPointToRay(new Vector3(mousePosition.x, mousePosition.y, 0));
-            distance = 0;
+            Vector3 mousePosition = Input.mousePosition;
+            Ray ray = cam.ScreenPointToRay(new Vector3(mousePosition.x, mousePosition.y, 0));
             // Casting the ray at this distance keeps the piece at about its current depth; the z
             // is then snapped to grid.z.
-            distance = Vector3.Distance(transform.position, grid);
-            point = ray.GetPoint(distance);
+            float distance = Vector3.Distance(transform.position, grid);
+            Vector3 point = ray.GetPoint(distance);
             // Red tint marks the selected piece; g is zeroed while b keeps its previous value.
-            cor = renderer.material.color;
+            Color cor = renderer.material.color;
             cor.r = 1;
             renderer.material.color = cor;
             cor = renderer.material.color;
             cor.g = 0;
             renderer.material.color = cor;
             transform.position = point;
-            posicao = transform.position;
+            Vector3 posicao = transform.position;
             posicao.z = grid.z;
             transform.position = posicao;
         }
@@ -164,8 +155,7 @@ public class BPeca : MonoBehaviour
     
     public virtual void OnMouseOver ()
     {
-        Color cor = default(Color);
-        cor = renderer.material.color;
+        Color cor = renderer.material.color;
         cor.r = 1;
         renderer.material.color = cor;
         cor = renderer.material.color;
@@ -213,8 +203,7 @@ public class BPeca : MonoBehaviour
     
     public virtual void OnMouseExit ()
     {
-        Color cor = default(Color);
-        cor = renderer.material.color;
+        Color cor = renderer.material.color;
         // Restores neutral grey, which overwrites any selection tint on this piece.
         cor.r = 0.5f;
         renderer.material.color = cor;
